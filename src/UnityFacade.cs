@@ -29,8 +29,8 @@ public class UnityFacade {
 		try{
 			sdkClass = new AndroidJavaClass("com.GameSDK.GameFacade");
 			if(sdkClass!=null){
-				using(AndroidJavaClass  jc   = new AndroidJavaClass("com.unity3d.player.UnityPlayer")){
-					using(AndroidJavaObject jo   = jc.GetStatic<AndroidJavaObject>("currentActivity")){
+				using(AndroidJavaClass  unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")){
+					using(AndroidJavaObject activity    = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity")){
 
 						// The setters act only when sdkClass is non-null. They must follow its
 						// assignment and come before OnCreate, so the toolkit starts with keys and
@@ -45,7 +45,7 @@ public class UnityFacade {
 						setRand2AdInfo(rand2BannerId, rand2InterstitialId);
 
 						setNotUseChartboost();
-						sdkClass.CallStatic("OnCreate", jo, 0.35f);
+						sdkClass.CallStatic("OnCreate", activity, 0.35f);
 					}
 				}
 			}
